@@ -1,0 +1,44 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace EvveVex.Executive
+{
+
+    /// <summary>
+    /// An exception caused by license issues.
+    /// </summary>
+    [Serializable]
+    public class LicenseException : ValidationException
+    {
+        /// <summary>
+        /// Initialize a new instance.
+        /// </summary>
+        /// <param name="errorCode">Error code.</param>
+        /// <param name="errorArgs">Format string arguments.</param>
+        public LicenseException(ExecutiveStatus errorCode, params object[] errorArgs)
+            : base(errorCode, errorArgs)
+        {
+        }
+        /// <summary>
+        /// Initialize a new instance.
+        /// </summary>
+        /// <param name="inner">Inner exception.</param>
+        /// <param name="errorCode">Error code.</param>
+        /// <param name="errorArgs">Format string arguments.</param>
+        public LicenseException(Exception inner, ExecutiveStatus errorCode, params object[] errorArgs)
+            : base(inner, errorCode, errorArgs)
+        {
+        }
+        /// <summary>
+        /// Allows serializing license exceptions.
+        /// </summary>
+        /// <param name="info">Serialization info.</param>
+        /// <param name="context">Streaming context.</param>
+        protected LicenseException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+    }
+
+}
