@@ -4,7 +4,6 @@ using System.Net;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using EvveVex.Executive.Resources;
-using EvveVex.Executive.BrandingResources;
 
 namespace EvveVex.Executive
 {

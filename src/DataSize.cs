@@ -8,12 +8,12 @@ namespace EvveVex.Executive
     [DataContract]
     public struct DataSize : ICloneable, IFormattable, IComparable
     {
+        public enum Scale { B, KB, MB, GB, TB, PB, EB };
+        private static readonly string[] PREFIX = { "B", "KiB", "MiB", "GiB", "TiB", "PiB", "EiB" };
+
         public static DataSize Zero = new DataSize(0);
         public static DataSize Max = new DataSize("1PB");
         public static DataSize MaxValue = new DataSize(UInt64.MaxValue);
-
-        public enum Scale { B, KB, MB, GB, TB, PB, EB };
-        private static readonly string[] PREFIX = { "B", "KiB", "MiB", "GiB", "TiB", "PiB", "EiB" };
 
         private const UInt64 KB = 1024;
 

@@ -98,7 +98,7 @@ namespace EvveVex.Executive
 			return ReplaceBranding(formattedString);
 		}
 
-		public static string ReplaceBranding(string text)
+		public static string ReplaceBranding(this string text)
 		{
 			if(Branding.CompanyBranding == Branding.BrandingType.None ) return text;
 			var originaltext = text;
