@@ -687,10 +687,10 @@ namespace EvveVex.Executive
 				throw new ArgumentOutOfRangeException("offset2");
 			}
 
-			T[] newArray = new T[array1.Length + array2.Length];
+			T[] newArray = new T[array1.Length - offset1 + array2.Length - offset2];
 
 			Array.Copy(array1, offset1, newArray, 0, array1.Length - offset1);
-			Array.Copy(array2, offset2, newArray, array1.Length, array2.Length - offset2);
+			Array.Copy(array2, offset2, newArray, array1.Length - offset1, array2.Length - offset2);
 
 			return newArray;
 		}

@@ -88,10 +88,10 @@ namespace EvveVex.Executive
         /// <param name="frequency">Frequency.</param>
         /// <returns>False when <paramref name="interval"/> is invalid or aligned interval is outside of <paramref name="range"/>, 
         /// otherwise true.</returns>
-        public static bool Align(this TimeInterval interval, TimeInterval range, TimeSpan frequency)
+        public static bool Align(this ref TimeInterval interval, TimeInterval range, TimeSpan frequency)
         {
             return Align(
-                interval,
+                ref interval,
                 range.StartTime,
                 range.EndTime,
                 frequency);
@@ -105,7 +105,7 @@ namespace EvveVex.Executive
         /// <param name="frequency">Frequency.</param>
         /// <returns>False when <paramref name="interval"/> is invalid or aligned interval is outside of the time range, 
         /// otherwise true.</returns>
-        public static bool Align(this TimeInterval interval, DateTime start, DateTime end, TimeSpan frequency)
+        public static bool Align(this ref TimeInterval interval, DateTime start, DateTime end, TimeSpan frequency)
         {
             if (!IsValid(interval)) 
             { 
