@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using EvveVex.Executive.Localization;
 
 namespace EvveVex.Executive
 {

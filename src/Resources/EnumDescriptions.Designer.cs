@@ -7,19 +7,9 @@ namespace EvveVex.Executive.Resources
     /// </summary>
     public static class EnumDescriptions
     {
-        private static ResourceManager resourceMan;
+        private static ResourceManager sResourceManager;
 
-        public static ResourceManager ResourceManager
-        {
-            get
-            {
-                if (resourceMan == null)
-                {
-                    resourceMan = new ResourceManager("EvveVex.Executive.Resources.EnumDescriptions", typeof(EnumDescriptions).Assembly);
-                }
-
-                return resourceMan;
-            }
-        }
+        public static ResourceManager ResourceManager =>
+            sResourceManager ??= new ResourceManager("EvveVex.Executive.Resources.EnumDescriptions", typeof(EnumDescriptions).Assembly);
     }
 }
