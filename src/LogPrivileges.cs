@@ -1,0 +1,20 @@
+using System;
+
+namespace EvveVex.Executive
+{
+	/// <summary>
+	/// Specifies the privileges applicable to log administration.
+	/// </summary>
+	[Flags]
+	public enum LogPrivileges : ulong
+	{
+		/// <summary>
+		/// No privileges.
+		/// </summary>
+		None = 0,
+		/// <summary>
+		/// All privileges flag.
+		/// </summary>
+		All = ulong.MaxValue
+	}
+}

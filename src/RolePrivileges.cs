@@ -1,0 +1,20 @@
+using System;
+
+namespace EvveVex.Executive
+{
+	/// <summary>
+	/// Specifies the privileges applicable to role administration.
+	/// </summary>
+	[Flags]
+	public enum RolePrivileges : ulong
+	{
+		/// <summary>
+		/// No privileges.
+		/// </summary>
+		None = 0,
+		/// <summary>
+		/// All privileges flag.
+		/// </summary>
+		All = ulong.MaxValue
+	}
+}
