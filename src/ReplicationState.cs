@@ -1,0 +1,16 @@
+namespace EvveVex.Executive
+{
+    /// <summary>
+    /// The state of a replication.
+    /// </summary>
+    public enum ReplicationState
+    {
+        Undefined = 0,
+        Active,
+        Standby,
+        Initializing,
+        InInitialization,
+        Deactivating,
+        Deleting
+    }
+}

@@ -1,0 +1,10 @@
+namespace EvveVex.Executive
+{
+    /// <summary>
+    /// A server's licensed state.
+    /// </summary>
+    public enum ServerState
+    {
+        Unknown = 0
+    }
+}

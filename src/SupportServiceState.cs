@@ -1,0 +1,10 @@
+namespace EvveVex.Executive
+{
+    /// <summary>
+    /// A server's support state.
+    /// </summary>
+    public enum SupportServiceState
+    {
+        Unknown = 0
+    }
+}
