@@ -41,7 +41,7 @@ namespace EvveVex.Executive
     /// The contract version of a service contract.
     /// </summary>
     [AttributeUsage(AttributeTargets.Interface | AttributeTargets.Class)]
-    public class ContractVersionAttribute : Attribute, IComparable<ContractVersionAttribute>
+    public class ContractVersionAttribute : Attribute, IComparable
     {
         public ContractVersionAttribute(int major, int minor)
         {
@@ -50,9 +50,9 @@ namespace EvveVex.Executive
 
         public ContractVersionData ContractVersion { get; }
 
-        public int CompareTo(ContractVersionAttribute other)
+        public int CompareTo(object other)
         {
-            return ContractVersion.CompareTo(other?.ContractVersion);
+            return ContractVersion.CompareTo((other as ContractVersionAttribute)?.ContractVersion);
         }
     }
 
@@ -60,18 +60,11 @@ namespace EvveVex.Executive
     /// The contract version that introduced a callback operation.
     /// </summary>
     [AttributeUsage(AttributeTargets.Method)]
-    public class CallbackOperationIntroducedOnDateAttribute : Attribute, IComparable<CallbackOperationIntroducedOnDateAttribute>
+    public class CallbackOperationIntroducedOnDateAttribute : ContractVersionAttribute
     {
         public CallbackOperationIntroducedOnDateAttribute(int major, int minor)
+            : base(major, minor)
         {
-            ContractVersion = new ContractVersionData(major, minor);
-        }
-
-        public ContractVersionData ContractVersion { get; }
-
-        public int CompareTo(CallbackOperationIntroducedOnDateAttribute other)
-        {
-            return ContractVersion.CompareTo(other?.ContractVersion);
         }
     }
 }
