@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Threading;
 using EvveVex.Executive;
 using Xunit;
@@ -44,7 +43,6 @@ namespace EvveVex.Executive.Tests
         {
             Type[] types = ConcreteTypes();
             Assert.Equal(25, types.Length);
-            var serializer = new DataContractSerializer(typeof(PerformanceData));
             MethodInfo sorted = typeof(PerformanceData).GetMethod("GetPropertiesSortedByVersion");
 
             foreach (Type type in types)
@@ -58,10 +56,7 @@ namespace EvveVex.Executive.Tests
                     counters[i].SetValue(sample, (ulong)(i + 1));
                 }
 
-                var stream = new MemoryStream();
-                serializer.WriteObject(stream, sample);
-                stream.Position = 0;
-                var back = (PerformanceData)serializer.ReadObject(stream);
+                PerformanceData back = RecordTests.RoundTrip(sample);
                 Assert.IsType(type, back);
                 Assert.Equal(T0, back.CollectionTime);
                 PerformanceData clone = sample.Clone();

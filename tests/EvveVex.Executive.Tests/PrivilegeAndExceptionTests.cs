@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using EvveVex.Executive;
 using Xunit;
@@ -37,14 +36,8 @@ namespace EvveVex.Executive.Tests
             Assert.Contains("Server Machine: RescanDisks", manage);
             Assert.Contains("Virtual Disk: All", manage);
 
-            var serializer = new DataContractSerializer(typeof(PrivilegeSet));
-            foreach (PrivilegeSet original in new[] { set, PrivilegeSet.All })
-            {
-                var stream = new MemoryStream();
-                serializer.WriteObject(stream, original);
-                stream.Position = 0;
-                Assert.Equal(original, (PrivilegeSet)serializer.ReadObject(stream));
-            }
+            Assert.Equal(set, RecordTests.RoundTrip(set));
+            Assert.Equal(PrivilegeSet.All, RecordTests.RoundTrip(PrivilegeSet.All));
         }
 
         [Fact]

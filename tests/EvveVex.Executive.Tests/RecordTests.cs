@@ -18,7 +18,7 @@ namespace EvveVex.Executive.Tests
                 ReplicationInitializationFailure.NoFailure, initPercent, checkPercent, 0, timeDifference, transfer);
         }
 
-        private static T RoundTrip<T>(T value)
+        internal static T RoundTrip<T>(T value)
         {
             var serializer = new DataContractSerializer(typeof(T));
             var stream = new MemoryStream();
