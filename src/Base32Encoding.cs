@@ -65,8 +65,7 @@ namespace EvveVex.Executive
                 }
             }
 
-            result.Remove(result.Length - 1, 1);
-            return result.ToString();
+            return result.ToString().TrimEnd(CHAR_DELIMETER);
         }
 
         private static byte GetValue(BitArray bits, int fromIndex, int length)

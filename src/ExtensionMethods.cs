@@ -313,37 +313,41 @@ namespace EvveVex.Executive
 			if (time.Days != 0)
 			{
 				items.Add(string.Format("{0}{1}", time.Days, format == TimeSpanFormat.Abbreviated ? "d" : time.Days > 1 ? " days" : " day"));
-				if (precision == TimeSpanPrecision.Day)
-				{
-					return items.ToString(" ");
-				}
+			}
+
+			if (precision == TimeSpanPrecision.Day && items.Count > 0)
+			{
+				return items.ToString(" ");
 			}
 
 			if (time.Hours != 0)
 			{
 				items.Add(string.Format("{0}{1}", time.Hours, format == TimeSpanFormat.Abbreviated ? "h" : time.Hours > 1 ? " hours" : " hour"));
-				if (precision <= TimeSpanPrecision.Hour)
-				{
-					return items.ToString(" ");
-				}
+			}
+
+			if (precision <= TimeSpanPrecision.Hour && items.Count > 0)
+			{
+				return items.ToString(" ");
 			}
 
 			if (time.Minutes != 0)
 			{
 				items.Add(string.Format("{0}{1}", time.Minutes, format == TimeSpanFormat.Abbreviated ? "m" : time.Minutes > 1 ? " minutes" : " minute"));
-				if (precision <= TimeSpanPrecision.Minute)
-				{
-					return items.ToString(" ");
-				}
+			}
+
+			if (precision <= TimeSpanPrecision.Minute && items.Count > 0)
+			{
+				return items.ToString(" ");
 			}
 
 			if (time.Seconds != 0)
 			{
 				items.Add(string.Format("{0}{1}", time.Seconds, format == TimeSpanFormat.Abbreviated ? "s" : time.Seconds > 1 ? " seconds" : " second"));
-				if (precision <= TimeSpanPrecision.Second)
-				{
-					return items.ToString(" ");
-				}
+			}
+
+			if (precision <= TimeSpanPrecision.Second && items.Count > 0)
+			{
+				return items.ToString(" ");
 			}
 
 			// If no other time value was specified (i.e. is 0) or the milliseconds number is not zero, output.
@@ -664,17 +668,17 @@ namespace EvveVex.Executive
 			if (array1.IsNullOrEmpty())
 			{
 				if (array2 == null) return null;
-				var copy = new T[array2.Length];
-				Array.Copy(array2, copy, array2.Length);
-				return array2;
+				var copy = new T[array2.Length - offset2];
+				Array.Copy(array2, offset2, copy, 0, copy.Length);
+				return copy;
 			}
 			
 			if (array2.IsNullOrEmpty())
 			{
 				if(array1==null)return null;
-				var copy = new T[array1.Length];
-				Array.Copy(array1, copy, array1.Length);
-				return array1;
+				var copy = new T[array1.Length - offset1];
+				Array.Copy(array1, offset1, copy, 0, copy.Length);
+				return copy;
 			}
 
 			if (offset1 < 0 || offset1 >= array1.Length)
@@ -1236,7 +1240,7 @@ namespace EvveVex.Executive
 		///	</remarks>
 		public static Task AddCallback(this Task task, AsyncCallback callback, object asyncState)
 		{
-			return task.ContinueWith(t => { return true; }).AddCallback(callback, asyncState);
+			return task.ContinueWith(t => { t.GetAwaiter().GetResult(); return true; }).AddCallback(callback, asyncState);
 		}
 
 		/// <summary>

@@ -16,7 +16,7 @@ namespace EvveVex.Executive
 		{
 #pragma warning disable 4014
 			// Overload covering the Task return type where <bool> return type is unnecessary
-			return task.ContinueWith(t => { return true; }).AsApm(callback, state);
+			return task.ContinueWith(t => { t.GetAwaiter().GetResult(); return true; }).AsApm(callback, state);
 #pragma warning restore 4014
 		}
 

@@ -73,6 +73,7 @@ namespace EvveVex.Executive.Tests
             TimeSpan span = new TimeSpan(2, 3, 1, 0, 500);
             Assert.Equal("2d 3h 1m 500ms", span.FormatDisplayValue(ExtensionMethods.TimeSpanFormat.Abbreviated));
             Assert.Equal("2 days 3 hours 1 minute", span.FormatDisplayValue(ExtensionMethods.TimeSpanFormat.Complete, ExtensionMethods.TimeSpanPrecision.Minute));
+            Assert.Equal("2d", new TimeSpan(2, 0, 30, 0).FormatDisplayValue(ExtensionMethods.TimeSpanFormat.Abbreviated, ExtensionMethods.TimeSpanPrecision.Hour));
 
             Assert.Equal(DayOfWeek.Friday, WeekdayFlags.Friday.ToDayOfWeek());
             Assert.Throws<ArgumentException>(() => (WeekdayFlags.Monday | WeekdayFlags.Friday).ToDayOfWeek());

@@ -74,6 +74,8 @@ namespace EvveVex.Executive.Tests
             Assert.Equal(11, text.Length);
             Assert.Equal('-', text[5]);
             Assert.Equal(key, Base32Encoding.Base32Decode(text));
+            byte[] tenBytes = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 250 };
+            Assert.Equal(tenBytes, Base32Encoding.Base32Decode(Base32Encoding.Base32Encode(tenBytes, 80)));
         }
 
         [Fact]
@@ -176,6 +178,7 @@ namespace EvveVex.Executive.Tests
         {
             Assert.Equal(new[] { 2, 3, 5, 6 }, new[] { 1, 2, 3 }.Aggregate(1, new[] { 4, 5, 6 }, 1));
             Assert.Equal(new[] { 4, 5 }, new int[0].Aggregate(0, new[] { 4, 5 }, 0));
+            Assert.Equal(new[] { 6, 7 }, new int[0].Aggregate(0, new[] { 5, 6, 7 }, 1));
             Assert.Throws<ArgumentOutOfRangeException>(() => new[] { 1 }.Aggregate(1, new[] { 2 }, 0));
         }
 
@@ -192,6 +195,8 @@ namespace EvveVex.Executive.Tests
 
             IAsyncResult failed = Task.Run(new Func<int>(() => { throw new InvalidOperationException(); })).AsApm(null, null);
             Assert.Throws<AggregateException>(() => ((Task<int>)failed).Wait());
+            Task broken = Task.Run(new Action(() => { throw new InvalidOperationException(); }));
+            Assert.IsType<InvalidOperationException>(Assert.Throws<AggregateException>(() => ((Task)broken.AddCallback(null, null).AsApm(null, null)).Wait()).InnerException);
 
             Task<int> withCallback = Task.FromResult(5).AddCallback(null, "s");
             Assert.Equal(5, withCallback.Result);
