@@ -34,6 +34,11 @@ namespace EvveVex.Executive
         private static readonly XmlRootAttribute RootAttribute = new XmlRootAttribute("LivePerformance");
 
         /// <summary>
+        /// The one serializer that Serialize and Deserialize share, so its assembly is generated once
+        /// </summary>
+        private static readonly Lazy<LivePerformanceXmlSerializer> sSerializer = new Lazy<LivePerformanceXmlSerializer>(() => new LivePerformanceXmlSerializer());
+
+        /// <summary>
         /// Array of all derived types of our performance data objects
         /// </summary>
         private static Type[] PerformanceDataTypes
@@ -89,7 +94,7 @@ namespace EvveVex.Executive
             using (TextReader textReader = new StreamReader(filePath))
             using (var reader = XmlReader.Create(textReader))
             {
-                var serializer = new LivePerformanceXmlSerializer();
+                var serializer = sSerializer.Value;
                 return (SerializedPerformanceData)serializer.Deserialize(reader);
             }
         }
@@ -125,7 +130,7 @@ namespace EvveVex.Executive
             using (TextWriter textWriter = new StreamWriter(filePath))
             using (var writer = XmlWriter.Create(textWriter, new XmlWriterSettings { Indent = true }))
             {
-                var serializer = new LivePerformanceXmlSerializer();
+                var serializer = sSerializer.Value;
                 serializer.Serialize(writer, new SerializedPerformanceData { LivePerformance = performanceData, ObjectIds = objectIds});
             }
         }

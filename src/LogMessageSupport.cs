@@ -8,6 +8,7 @@
  */
 using System;
 using System.Linq;
+using System.Net;
 using System.Resources;
 using EvveVex.Executive.Resources;
 
@@ -133,6 +134,7 @@ namespace EvveVex.Executive
 						else
 						{
 							result += s.Substring(o, l - o);
+							o = l;
 							int p = l + 1;
 							int s6 = s.IndexOf('}', l);
 							if (s6 != -1)
@@ -160,10 +162,11 @@ namespace EvveVex.Executive
 				}
 
 				// The markup is added even when MessageData is empty; then no Format runs and the
-				// braces stay in the output. Newlines become <br> only after formatting, so line
-				// breaks inside data values are converted too.
+				// braces stay in the output. Data values are HTML-encoded before they are filled in.
+				// Newlines become <br> only after formatting, so line breaks inside data values are
+				// converted too.
 				result += s.Substring(o);
-				if ((msg.MessageData != null) && (msg.MessageData.Length > 0))	result = string.Format(result, msg.MessageData);
+				if ((msg.MessageData != null) && (msg.MessageData.Length > 0))	result = string.Format(result, Array.ConvertAll(msg.MessageData, WebUtility.HtmlEncode));
 				result = result.Replace("\n", "<br>");
 			}
 			catch (FormatException)

@@ -55,7 +55,7 @@ namespace EvveVex.Executive
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return SourceId.GetHashCode() ^ SourceType.GetHashCode() ^ SourceCaption.GetHashCode();
+            return (SourceId != null ? SourceId.GetHashCode() : 0) ^ SourceType.GetHashCode() ^ (SourceCaption != null ? SourceCaption.GetHashCode() : 0);
         }
 
         /// <summary>

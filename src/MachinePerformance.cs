@@ -8,7 +8,7 @@ namespace EvveVex.Executive
   /// Contains performance information about a machine.
   /// </summary>
   [DataContract]
-  [PerfContractDescription( PerformanceType.MachinePerformance, 1 )]
+  [PerfContractDescription( PerformanceType.MachinePerformance, 2 )]
   public class MachinePerformance : PerformanceData
   {
 

@@ -48,8 +48,7 @@ namespace EvveVex.Executive
 		{
 			if (!sEnumToPerformanceDataTypeTable.TryGetValue(performanceKind, out Type type))
 			{
-				string.Format("Unable to find runtime type for: {0}", performanceKind);
-				throw new ArgumentException("performanceKind");
+				throw new ArgumentException(string.Format("Unable to find runtime type for: {0}", performanceKind), "performanceKind");
 			}
 
 			return type;
@@ -212,8 +211,7 @@ namespace EvveVex.Executive
 
 			if (!sPerformanceDataTypeToInfoTable.TryGetValue(performanceDataType, out attr))
 			{
-				string.Format("Unable to find runtime type for: {0}", performanceDataType);
-				throw new ArgumentException("performanceDataType");
+				throw new ArgumentException(string.Format("Unable to find runtime type for: {0}", performanceDataType), "performanceDataType");
 			}
 
 			return attr;

@@ -602,12 +602,12 @@ namespace EvveVex.Executive
 			context.Last = value;
 			if (value == UInt64.MaxValue)
 			{
-				if (context.Min == UInt64.MaxValue)
+				if (!context.MinInitialized || context.Min == UInt64.MaxValue)
 				{
 					context.Min = value;
 				}
 
-				if (context.Max == UInt64.MinValue)
+				if (context.Max == Double.MinValue)
 				{
 					context.Max = value;
 				}

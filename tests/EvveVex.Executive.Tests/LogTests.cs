@@ -87,6 +87,10 @@ namespace EvveVex.Executive.Tests
             message.MessageText = "Bad {0";
             message.MessageData = new[] { "x" };
             Assert.Equal("Bad {0", LogMessageSupport.GetHtmlFormattedMessage(message));
+            message.MessageText = "Disk {0} failed";
+            message.MessageData = new[] { "<i>D1</i>" };
+            Assert.Equal("Disk <b><i>&lt;i&gt;D1&lt;/i&gt;</i></b> failed", LogMessageSupport.GetHtmlFormattedMessage(message));
+            Assert.Equal(new LogSource(null, LogSourceType.General, null).GetHashCode(), new LogSource(null, LogSourceType.General, null).GetHashCode());
 
             LogMessage later = Message(LogLevel.Info, 1, minutes: 1);
             LogMessage sameTimeHigherSequence = Message(LogLevel.Info, 9);

@@ -101,6 +101,13 @@ namespace EvveVex.Executive.Tests
             Assert.Contains(typeof(DiskPoolPerformance), healthTypes);
             Assert.DoesNotContain(disk, healthTypes);
 
+            foreach (Type type in ConcreteTypes())
+            {
+                byte newest = type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).SelectMany(p => p.GetCustomAttributes(true)).Where(a => a.GetType().Name == "PerfMemberDescriptionAttribute")
+                    .Select(a => (byte)a.GetType().GetProperty("Version").GetValue(a)).DefaultIfEmpty().Max();
+                Assert.True(PerformanceMetadataReader.GetPerformanceDataVersion(type) >= newest, type.Name);
+            }
+
             Assert.Throws<ArgumentException>(() => PerformanceMetadataReader.GetPerformanceKind(typeof(string)));
             Assert.Throws<ArgumentException>(() => PerformanceMetadataReader.GetCounterValueType(disk, "NoSuchCounter"));
         }
