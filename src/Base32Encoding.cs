@@ -30,7 +30,10 @@ namespace EvveVex.Executive
             int cnt = 0;
             foreach (var ch in inputString)
             {
-                var value = (byte)charListFull.IndexOf(ch);
+                int index = charListFull.IndexOf(ch);
+                if (index < 0)
+                    throw new FormatException(string.Format("Invalid character '{0}' in the Base32 string.", ch));
+                var value = (byte)index;
                 for (int i = 0; i < BLOCK_SIZE_BYTES; i++)
                 {
                     bits[cnt * BLOCK_SIZE_BYTES + i] = value % 2 == 1;

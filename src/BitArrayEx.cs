@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.Runtime.Serialization;
 
 namespace EvveVex.Executive
@@ -113,7 +114,7 @@ namespace EvveVex.Executive
 
         public override int GetHashCode()
         {
-            return (Count * 397) ^ (BitMap != null ? BitMap.GetHashCode() : 0);
+            return (Count * 397) ^ (BitMap != null ? BitMap.Aggregate(0, (hash, b) => (hash * 31) ^ b) : 0);
         }
 
         public override bool Equals(object other)

@@ -373,7 +373,7 @@ namespace EvveVex.Executive
                 EndTime.Minute,
                 EndTime.Second,
                 EndTime.Millisecond,
-                StartTime.Kind);
+                EndTime.Kind);
 
             return milliSecondTimeInterval;
         }

@@ -27,7 +27,7 @@ namespace EvveVex.Executive
         public DataSize(string v)
         {
             Decimal c = ConvertFromString(v);
-            mSize = (UInt64)c;
+            mSize = c >= 0 && c <= UInt64.MaxValue ? (UInt64)c : 0;
 
             // checking size value format
             if (mSize != c)
@@ -132,7 +132,7 @@ namespace EvveVex.Executive
         public static Boolean CheckFormat(String v)
         {
             Decimal c = ConvertFromString(v);
-            UInt64 size = (UInt64)c;
+            UInt64 size = c >= 0 && c <= UInt64.MaxValue ? (UInt64)c : 0;
             return (size == c);
         }
 

@@ -507,7 +507,7 @@ namespace EvveVex.Executive
 		{
 			if (input.Contains(elementToExclude))
 			{
-				return input.Except(new T[] { elementToExclude }).ToArray();
+				return input.Where(element => !EqualityComparer<T>.Default.Equals(element, elementToExclude)).ToArray();
 			}
 			else
 			{
@@ -598,15 +598,17 @@ namespace EvveVex.Executive
 				return false;
 			}
 
+			bool[] matched = new bool[s2.Length];
+
 			foreach (string val1 in s1)
 			{
 				bool equal = false;
 
-				foreach (string val2 in s2)
+				for (int i = 0; i < s2.Length; i++)
 				{
-					if (string.Compare(val1, val2, ignoreCase) == 0)
+					if (!matched[i] && string.Compare(val1, s2[i], ignoreCase) == 0)
 					{
-						equal = true;
+						equal = matched[i] = true;
 						break;
 					}
 				}

@@ -96,7 +96,7 @@ namespace EvveVex.Executive
         {
             if (num == 0UL)
             {
-                if (sign != 0)
+                if (sign < 0)
                 {
                     throw new ArgumentOutOfRangeException("sign");
                 }

@@ -22,7 +22,7 @@ namespace EvveVex.Executive
 
 			try
 			{
-				Marshal.StructureToPtr(data, buffer, true);
+				Marshal.StructureToPtr(data, buffer, false);
 				Marshal.Copy(buffer, raw, 0, size);
 				return raw;
 			}

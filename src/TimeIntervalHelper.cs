@@ -120,9 +120,9 @@ namespace EvveVex.Executive
                 interval.EndTime = end; 
             }
             var alignedStart = start;
-            for (; alignedStart < interval.StartTime - frequency; alignedStart += frequency) ;
+            for (; alignedStart <= interval.StartTime - frequency; alignedStart += frequency) ;
             var alignedEnd = alignedStart;
-            for (; alignedEnd < interval.EndTime + frequency; alignedEnd += frequency) ;
+            for (; alignedEnd < interval.EndTime; alignedEnd += frequency) ;
             if (alignedEnd > end) 
             { 
                 return false; 

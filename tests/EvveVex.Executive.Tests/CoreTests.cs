@@ -53,6 +53,8 @@ namespace EvveVex.Executive.Tests
             Assert.True(new DataSize("1GB") > new DataSize("1000MB"));
             Assert.Equal(new DataSize("3KB"), new DataSize("1KB") + new DataSize("2KB"));
             Assert.Throws<FormatException>(() => new DataSize("12QB"));
+            Assert.Throws<FormatException>(() => new DataSize("20000000000000000000"));
+            Assert.False(DataSize.CheckFormat("-5"));
             Assert.Throws<InvalidOperationException>(() => DataSize.MaxValue + new DataSize(1));
             Assert.Throws<InvalidOperationException>(() => new DataSize(1) - new DataSize(2));
         }
@@ -102,6 +104,7 @@ namespace EvveVex.Executive.Tests
             Assert.Equal(0, "1.2".CompareVersion("1.2.0"));
             Assert.Equal(new[] { "1", "2" }, new[] { 1, 2 }.ConvertAll(i => i.ToString()));
             Assert.Equal(new[] { 1, 3 }, new[] { 1, 2, 3, 2 }.Exclude(2));
+            Assert.Equal(new[] { 1, 1, 3 }, new[] { 1, 2, 1, 3 }.Exclude(2));
             Assert.True(new[] { 1, 2 }.ArrayEquals(new[] { 1, 2 }));
             Assert.False(new[] { 1, 2 }.ArrayEquals(new[] { 2, 1 }));
             Assert.True(new[] { "A", "b" }.LogicalEquals(new[] { "B", "a" }, true));

@@ -51,6 +51,7 @@ namespace EvveVex.Executive.Tests
             BitArrayEx fromBools = new BitArrayEx(new[] { true, false, true });
             BitArrayEx fromBitArray = new BitArrayEx(new BitArray(new[] { true, false, true }));
             Assert.Equal(fromBools, fromBitArray);
+            Assert.Equal(fromBools.GetHashCode(), fromBitArray.GetHashCode());
             Assert.Equal(new BitArrayEx(new byte[] { 5 }, 3), fromBools);
 
             BitArrayEx other = new BitArrayEx(new[] { false, true, false });
@@ -168,7 +169,7 @@ namespace EvveVex.Executive.Tests
             TimeInterval interval = new TimeInterval { StartTime = t0.AddMinutes(12), EndTime = t0.AddMinutes(38) };
             Assert.True(interval.Align(t0, t0.AddHours(1), TimeSpan.FromMinutes(10)));
             Assert.Equal(t0.AddMinutes(10), interval.StartTime);
-            Assert.Equal(t0.AddMinutes(50), interval.EndTime);
+            Assert.Equal(t0.AddMinutes(40), interval.EndTime);
             TimeInterval invalid = TimeInterval.InvalidValue;
             Assert.False(invalid.Align(t0, t0.AddHours(1), TimeSpan.FromMinutes(10)));
         }
