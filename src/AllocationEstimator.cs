@@ -64,14 +64,14 @@ namespace EvveVex.Executive
             int estimatedPointsCount = (int)(((60.0d * 60.0d) * 24.0d * 30.0d * 1000.0d) / resolution.TotalMilliseconds);
             var lastPoint = actualDataPoints[dataPointsCount - 1];
             var estimatedCollection = new List<XYPoint>(estimatedPointsCount + 1) { lastPoint };
-            var pAngleRatioByPoint = CalculateAngleRatioByPoint(dataPointsCount, actualDataPoints);
+            var pAngleRatioByPoint = CalculateAngleRatioByPoint(dataPointsCount, actualDataPoints, out double weightSum);
 
             if (pAngleRatioByPoint.Count < MIN_APPROX_POINTS)
             {
                 return null;
             }
 
-            var ratio = pAngleRatioByPoint.Values.Sum() / pAngleRatioByPoint.Count;
+            var ratio = pAngleRatioByPoint.Values.Sum() / weightSum;
             System.DateTime currentPoint = lastPoint.X;
             for (int i = 0; i < estimatedPointsCount; i++)
             {
@@ -90,9 +90,10 @@ namespace EvveVex.Executive
             return result;
         }
 
-        private static Dictionary<XYPoint, double> CalculateAngleRatioByPoint(int dataPointsCount, List<XYPoint> actualDataPoints)
+        private static Dictionary<XYPoint, double> CalculateAngleRatioByPoint(int dataPointsCount, List<XYPoint> actualDataPoints, out double weightSum)
         {
             Dictionary<XYPoint, double> pAngleRatioByPoint = new Dictionary<XYPoint, double>(dataPointsCount);
+            weightSum = 0;
             for (int i = 1; i < dataPointsCount; i++)
             {
                 var previous = actualDataPoints[i - 1];
@@ -108,6 +109,7 @@ namespace EvveVex.Executive
                         / (double)((currentPoint.X.TotalMilliseconds() - previous.X.TotalMilliseconds()))
                         * decreasingWeight;
                     pAngleRatioByPoint.Add(currentPoint, angle);
+                    weightSum += decreasingWeight;
                 }
             }
 

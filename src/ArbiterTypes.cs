@@ -40,7 +40,7 @@ namespace EvveVex.Executive
 
         public override int GetHashCode()
         {
-            return Region.GetHashCode() ^ Index ^ Rank.GetHashCode();
+            return Region.GetHashCode() ^ Index ^ (Rank != null ? Rank.GetHashCode() : 0);
         }
 
         public override string ToString()

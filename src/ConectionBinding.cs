@@ -66,7 +66,7 @@ namespace EvveVex.Executive
         {
             return Endpoint +
                    ", " + Username +
-                   ", " + Regex.Replace(Password, ".", "*");
+                   ", " + Regex.Replace(Password ?? string.Empty, ".", "*");
         }
     }
 }

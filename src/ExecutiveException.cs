@@ -195,7 +195,8 @@ namespace EvveVex.Executive
                 {
                     return false;
                 }
-                if (data.Value.GetType() != otherValue.GetType())
+                var arguments = data.Value as string[];
+                if (arguments != null ? !arguments.ArrayEquals(otherValue as string[]) : data.Value?.GetType() != otherValue?.GetType())
                 {
                     return false;
                 }
@@ -209,7 +210,7 @@ namespace EvveVex.Executive
         /// <returns>The HashCode.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return mTimestamp.GetHashCode() ^ (int)mErrorCode;
         }
 
         /// <summary>

@@ -208,7 +208,7 @@ namespace EvveVex.Executive
             {
                 return "Adding a mirror will allow your virtual disk to be accessible in the event of a server failure or maintenance.";
             }
-            if (mFirstDisk.Locality == mSecondDisk.Locality)
+            if (mFirstDisk.Locality == mSecondDisk.Locality && (mBackupDisk == null || mBackupDisk.Locality != mFirstDisk.Locality))
             {
                 return string.Format(Locality_Suggestion, LogicalDiskRole.First.Format(), LogicalDiskRole.Second.Format());
             }
@@ -348,7 +348,7 @@ namespace EvveVex.Executive
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (StatusRating * 397) ^ ConfigurationRating;
         }
     }
 }

@@ -146,6 +146,7 @@ namespace EvveVex.Executive.FC
 				o.ScsiMode != ScsiMode ||
 				o.UseSoftWWN != UseSoftWWN ||
 				o.VmIdMode != VmIdMode ||
+				o.NumaNode != NumaNode ||
 				o.DisableMirrorPortWhileStopped != DisableMirrorPortWhileStopped )
 				return false;
 			if ( String.Compare( o.SymbolicPortName, SymbolicPortName, true ) != 0 ||
@@ -162,7 +163,7 @@ namespace EvveVex.Executive.FC
 		/// </returns>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return PortName.GetHashCode() ^ NodeName.GetHashCode();
 		}
 
 		/// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -128,8 +129,8 @@ namespace EvveVex.Executive.Tests
             AllocationEstimationResult result = new AllocationEstimator().CreateEstimatedCollection(points, TimeSpan.FromDays(1), 1500);
             Assert.Equal(31, result.EstimatedCollection.Count);
             Assert.True(result.ThresholdReached);
-            Assert.True(result.ThresholdReachedDate > start.AddDays(5));
-            Assert.True(result.EstimatedCollection.Last().Y > 500);
+            Assert.InRange(result.ThresholdReachedDate, start.AddDays(15), start.AddDays(16));
+            Assert.InRange(result.EstimatedCollection.Last().Y, 3499UL, 3500UL);
 
             Assert.Null(new AllocationEstimator().CreateEstimatedCollection(points.Take(3), TimeSpan.FromDays(1), 1500));
         }
@@ -232,6 +233,7 @@ namespace EvveVex.Executive.Tests
         {
             ConnectionBinding binding = new ConnectionBinding { Endpoint = "host:3793", Username = "admin", Password = "pass" };
             Assert.Equal("host:3793, admin, ****", binding.ToString());
+            Assert.Equal("host:3793, admin, ", new ConnectionBinding { Endpoint = "host:3793", Username = "admin" }.ToString());
             Assert.Equal("***", new ObfuscatedString("abc").ToString());
         }
 
@@ -257,6 +259,7 @@ namespace EvveVex.Executive.Tests
             Assert.Equal(3, copy.VersionVector[0]);
             Assert.Throws<ArgumentException>(() => copy.Remove("n9"));
             Assert.Equal(new NodeId { Region = id, Index = 1, Rank = "r" }, new NodeId { Region = id, Index = 1, Rank = "r" });
+            Assert.Contains(new NodeId { Region = id, Index = 1 }, new HashSet<NodeId> { new NodeId { Region = id, Index = 1 } });
         }
 
         [Fact]
@@ -278,6 +281,9 @@ namespace EvveVex.Executive.Tests
             Assert.True(config.Equals(clone));
             clone.SymbolicPortName = "PORT";
             Assert.True(config.Equals(clone));
+            clone.NumaNode = 1;
+            Assert.False(config.Equals(clone));
+            clone.NumaNode = 0;
             clone.PortName = WWN.Invalid;
             Assert.False(config.Equals(clone));
 
