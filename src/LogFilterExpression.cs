@@ -158,11 +158,10 @@ namespace EvveVex.Executive
 		public static LogFilterExpression CreateExpressionMachineId(string[] machineIds, bool invert)
 		{
 			// Builds an In expression over the ids; ["a","b"] gives "a|b", which matches either
-			// id. Null or empty input returns null. The literal '|' here must match SEPARATOR_CHAR
-			// for SplitToValues to split it.
+			// id. Null or empty input returns null.
 			if ((machineIds == null) || (machineIds.Length == 0)) return null;
 			string val = machineIds[0].ToString();
-			for (int i = 1; i < machineIds.Length; i++) val += "|" + machineIds[i];
+			for (int i = 1; i < machineIds.Length; i++) val += SEPARATOR_CHAR + machineIds[i];
 			return (new LogFilterExpression(LogParameterNames.MachineId, val, LogExpressionOperators.In, invert));
 		}
 

@@ -136,19 +136,19 @@ namespace EvveVex.Executive
 							result += s.Substring(o, l - o);
 							o = l;
 							int p = l + 1;
-							int s6 = s.IndexOf('}', l);
-							if (s6 != -1)
+							int closingBrace = s.IndexOf('}', l);
+							if (closingBrace != -1)
 							{
 								l = s.IndexOf('{', l + 1);
 								// Wraps only when the '}' comes before the next '{'. If another
 								// '{' comes first, this opener is left unwrapped and is later
 								// copied as plain text with the rest.
-								if ((l == -1) || (s6 < l))
+								if ((l == -1) || (closingBrace < l))
 								{
 									result += "<b><i>{";
-									result += s.Substring(p, s6 - p);
+									result += s.Substring(p, closingBrace - p);
 									result += "}</i></b>";
-									o = s6 + 1;
+									o = closingBrace + 1;
 								}
 								else
 									l = s.IndexOf('{', p + 1);

@@ -161,7 +161,7 @@ namespace EvveVex.Executive
 					sampleDenomAccumulator += mSamples[i].Denominator;
 				}
 
-				mAvgDenominator = (ulong)((sampleDenomAccumulator > 0) ? CalculateAverage((decimal)sampleDenomAccumulator, SAMPLE_COUNT) : 0);
+				mAvgDenominator = (sampleDenomAccumulator > 0) ? CalculateAverage(sampleDenomAccumulator, SAMPLE_COUNT) : 0;
 				double avg = (sampleDenomAccumulator > 0) ? CalculateDoubleAverage(sampleNumAccumulator, sampleDenomAccumulator) : 0;
 
 				this.Last = avg;

@@ -182,8 +182,7 @@ namespace EvveVex.Executive
                 IEnumerable<PropertyInfoEx> props;
                 if (properties == null)
                 {
-                    var basePerfProps = mProperties.Values;
-                    props = basePerfProps;
+                    props = mProperties.Values;
                 }
                 else
                 {
@@ -342,8 +341,7 @@ namespace EvveVex.Executive
             private bool TryGetPerformanceValue(TPerf instance, string counter, out ulong value)
             {
                 var performanceData = instance as PerformanceData;
-                var order = (byte)0;
-                value = GetValue(instance, counter, out order);
+                value = GetValue(instance, counter, out byte order);
                 return (value != 0 || (performanceData.NullCounterMap & ((ulong)1 << order)) == 0);
             }
 

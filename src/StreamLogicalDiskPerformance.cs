@@ -107,7 +107,7 @@ public class StreamLogicalDiskPerformance : PoolLogicalDiskPerformance
     /// Initializes a new <see cref="StreamLogicalDiskPerformance"/> object.
     /// </summary>
     /// <param name="basePerf">The <see cref="PoolLogicalDiskPerformance"/> from which to initialize.</param>
-    public StreamLogicalDiskPerformance(PoolLogicalDiskPerformance basePerf) : base((LogicalDiskPerformance)basePerf)
+    public StreamLogicalDiskPerformance(PoolLogicalDiskPerformance basePerf) : base(basePerf)
     {
         // Only the LogicalDiskPerformance view of basePerf is passed to the base constructor, and
         // the pool-level counters are copied here one by one. BytesAllocated goes through the
