@@ -77,7 +77,7 @@ namespace EvveVex.Executive
 
                 if (value)
                 {
-                    ToggleBit(index);
+                    SetBit(index);
                 }
                 else
                 {
@@ -102,7 +102,7 @@ namespace EvveVex.Executive
             return (bitCount + 7) / 8;
         }
 
-        private void ToggleBit(int index)
+        private void SetBit(int index)
         {
             BitMap[index / 8] |= (byte)(1 << (index % 8));
         }

@@ -81,7 +81,7 @@ namespace EvveVex.Executive
                 return sDefaultTable;
             }
 
-            var createTable = new uint[256];
+            var table = new uint[256];
             for (int i = 0; i < 256; i++)
             {
                 var entry = (uint)i;
@@ -96,15 +96,15 @@ namespace EvveVex.Executive
                         entry = entry >> 1;
                     }
                 }
-                createTable[i] = entry;
+                table[i] = entry;
             }
 
             if (polynomial == DEFAULT_POLYNOMIAL)
             {
-                sDefaultTable = createTable;
+                sDefaultTable = table;
             }
 
-            return createTable;
+            return table;
         }
 
         private static uint CalculateHash(uint[] table, uint seed, byte[] buffer, int start, int size)

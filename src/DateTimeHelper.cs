@@ -82,8 +82,8 @@ namespace EvveVex.Executive
         /// <returns>Rounded value.</returns>
         public static DateTime RoundToNearestResolution(this DateTime dateTime, int minuteResolution)
         {
-            long maxFlushSigIndexForMinuteResolution = (((long)dateTime.TotalMinutes()) / minuteResolution) * minuteResolution;
-            return DateTime.SpecifyKind(DateTime.MinValue, dateTime.Kind).AddMinutes(maxFlushSigIndexForMinuteResolution);
+            long roundedMinutes = (((long)dateTime.TotalMinutes()) / minuteResolution) * minuteResolution;
+            return DateTime.SpecifyKind(DateTime.MinValue, dateTime.Kind).AddMinutes(roundedMinutes);
         }
 
         /// <summary>

@@ -837,8 +837,8 @@ namespace EvveVex.Executive
 
 			string name = t.GetGenericTypeDefinition().Name;
 			name = name.Substring(0, name.IndexOf('`'));
-			string arguments_part = String.Join(", ", t.GetGenericArguments().Select(ta => ta.ToCSharpTypeName()).ToArray());
-			return name + "<" + arguments_part + ">";
+			string argumentsPart = String.Join(", ", t.GetGenericArguments().Select(ta => ta.ToCSharpTypeName()).ToArray());
+			return name + "<" + argumentsPart + ">";
 		}
 
 		/// <summary>

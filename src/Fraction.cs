@@ -27,7 +27,7 @@ namespace EvveVex.Executive
         /// <summary>
         /// Fraction zero
         /// </summary>
-        private static readonly Fraction mZero;
+        private static readonly Fraction sZero;
 
         public Fraction(Fraction frac)
             : this()
@@ -203,7 +203,7 @@ namespace EvveVex.Executive
         {
             get
             {
-                return mZero;
+                return sZero;
             }
         }
 
