@@ -69,8 +69,7 @@ namespace EvveVex.Executive
             {
                 f *= SCALE_STEP;
             }
-            var result = new DataSize(s.Value - (s.Value%f));
-            return result;
+            return new DataSize(s.Value - (s.Value%f));
         }
     }
 

@@ -61,9 +61,9 @@ namespace EvveVex.Executive
             double r = size;
             if (r > 0)
             {
-                while((UInt64)(r/1024) > 0)
+                while((UInt64)(r/KB) > 0)
                 {
-                    r /= 1024;
+                    r /= KB;
                     ++i;
                 }
 
@@ -118,7 +118,7 @@ namespace EvveVex.Executive
 
                 while(scale > 0)
                 {
-                    d *= 1024;
+                    d *= KB;
                     scale--;
                 }
 
@@ -261,7 +261,7 @@ namespace EvveVex.Executive
 
         public string Format(Scale scale)
         {
-            return Format((UInt64)mSize, scale);
+            return Format(mSize, scale);
         }
 
         public static string Format(ulong size, Scale scale)
@@ -271,7 +271,7 @@ namespace EvveVex.Executive
 
             while (pow > 0)
             {
-                res /= 1024;
+                res /= KB;
                 pow--;
             }
 
@@ -328,9 +328,9 @@ namespace EvveVex.Executive
             Double res = mSize;
             if (res > 0)
             {
-                while ((ulong)(res / 1024) > 0)
+                while ((ulong)(res / KB) > 0)
                 {
-                    res /= 1024;
+                    res /= KB;
                     ++i;
                 }
             }

@@ -17,14 +17,12 @@ namespace EvveVex.Executive
 
         public static ContractVersionData GetContractVersion(this Type type)
         {
-            ContractVersionData contractVersion = GetMaxServiceVersion(type);
-            return contractVersion;
+            return GetMaxServiceVersion(type);
         }
 
         public static ContractVersionData GetCallbackVersion(this Type type)
         {
-            ContractVersionData contractVersion = type.GetMethodsWithOperationContractAttribute().Select(mi => mi.GetMaxOperationIntroducedInContractVersion()).Max();
-            return contractVersion;
+            return type.GetMethodsWithOperationContractAttribute().Select(mi => mi.GetMaxOperationIntroducedInContractVersion()).Max();
         }
 
         /// <summary>
