@@ -61,29 +61,29 @@ namespace EvveVex.Executive
                 return null;
             }
 
-            int estimatedPointsCount = (int)(((60.0d * 60.0d) * 24.0d * 30.0d * 1000.0d) / resolution.TotalMilliseconds);
+            int estimatedPointsCount = (int)(AllocationEstimatorConstatnts.PREDICTION_INTERVAL_MS / resolution.TotalMilliseconds);
             var lastPoint = actualDataPoints[dataPointsCount - 1];
             var estimatedCollection = new List<XYPoint>(estimatedPointsCount + 1) { lastPoint };
-            var pAngleRatioByPoint = CalculateAngleRatioByPoint(dataPointsCount, actualDataPoints, out double weightSum);
+            var angleRatioByPoint = CalculateAngleRatioByPoint(dataPointsCount, actualDataPoints, out double weightSum);
 
-            if (pAngleRatioByPoint.Count < MIN_APPROX_POINTS)
+            if (angleRatioByPoint.Count < MIN_APPROX_POINTS)
             {
                 return null;
             }
 
-            var ratio = pAngleRatioByPoint.Values.Sum() / weightSum;
+            var ratio = angleRatioByPoint.Values.Sum() / weightSum;
             System.DateTime currentPoint = lastPoint.X;
             for (int i = 0; i < estimatedPointsCount; i++)
             {
                 currentPoint = currentPoint.Add(resolution);
                 double nextValue = lastPoint.Y + (currentPoint.TotalMilliseconds() - lastPoint.X.TotalMilliseconds()) * ratio;
-                var actualTinyClip = new XYPoint(currentPoint, (ulong)nextValue);
-                if (!result.ThresholdReached && actualTinyClip.Y >= threshold)
+                var estimatedPoint = new XYPoint(currentPoint, (ulong)nextValue);
+                if (!result.ThresholdReached && estimatedPoint.Y >= threshold)
                 {
-                    result.ThresholdReachedDate = actualTinyClip.X;
+                    result.ThresholdReachedDate = estimatedPoint.X;
                     result.ThresholdReached = true;
                 }
-                estimatedCollection.Add(actualTinyClip);
+                estimatedCollection.Add(estimatedPoint);
             }
 
             result.EstimatedCollection = estimatedCollection;
@@ -92,7 +92,7 @@ namespace EvveVex.Executive
 
         private static Dictionary<XYPoint, double> CalculateAngleRatioByPoint(int dataPointsCount, List<XYPoint> actualDataPoints, out double weightSum)
         {
-            Dictionary<XYPoint, double> pAngleRatioByPoint = new Dictionary<XYPoint, double>(dataPointsCount);
+            Dictionary<XYPoint, double> angleRatioByPoint = new Dictionary<XYPoint, double>(dataPointsCount);
             weightSum = 0;
             for (int i = 1; i < dataPointsCount; i++)
             {
@@ -106,14 +106,14 @@ namespace EvveVex.Executive
                 if (currentPoint.Y >= previous.Y)
                 {
                     double angle = (currentPoint.Y - previous.Y)
-                        / (double)((currentPoint.X.TotalMilliseconds() - previous.X.TotalMilliseconds()))
+                        / (currentPoint.X.TotalMilliseconds() - previous.X.TotalMilliseconds())
                         * decreasingWeight;
-                    pAngleRatioByPoint.Add(currentPoint, angle);
+                    angleRatioByPoint.Add(currentPoint, angle);
                     weightSum += decreasingWeight;
                 }
             }
 
-            return pAngleRatioByPoint;
+            return angleRatioByPoint;
         }
     }
 }

@@ -216,9 +216,9 @@ namespace EvveVex.Executive
             List<string> stateInfo = new List<string>();
             List<string> stateDescription = new List<string>();
 
-            bool isConsistencyCheck = mConsistencyCheckPercentage >= (ulong)0
-                                   && mConsistencyCheckPercentage < (ulong)100
-                                   && (mInitializationPercentage == (ulong)0 || mInitializationPercentage == (ulong)0xffffffff);
+            bool isConsistencyCheck = mConsistencyCheckPercentage >= 0
+                                   && mConsistencyCheckPercentage < 100
+                                   && (mInitializationPercentage == 0 || mInitializationPercentage == 0xffffffff);
 
             if (this.mHasInfo)
             {
